@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public struct InventoryItem
+{
+    public Sprite _spriteToShow;
+    public GameObject _objectToSpawn;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum MenuStep
+{
+    MainMenu,
+    SlotsMenu,
+    ConfirmMenu,
+    OptionsMenu
+}

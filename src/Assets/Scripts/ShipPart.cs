@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum ShipPart
+{
+    Body,
+    Turbo,
+    Gun
+}
