@@ -352,6 +352,7 @@ public class SaverLoader : MonoBehaviour
                     MissionsManager.Instance._currentMission = MissionsManager.Instance._availableMissions[i];
                 }
             }
+            EnemyManager.Instance._difficulty = MissionsManager.Instance._currentMission._difficultyLevel;
 
             MissionsManager.Instance._gameOver = save.gameOver;
             MissionsManager.Instance._objective = save.objective;
