@@ -12,7 +12,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public int sortingOrder;
     }
 
@@ -32,8 +31,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public int timesPlayed;
-        public void Play() => timesPlayed++;
+        public void Play() { }
     }
 
     public class Collider2D : Behaviour { }
@@ -120,7 +118,6 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) => _bools[name] = value;
         public bool GetBool(string name) => _bools.TryGetValue(name, out bool value) && value;
-        public bool GetTrigger(string name) => _triggers.Contains(name);
         public void ResetTrigger(string name) => _triggers.Remove(name);
 
         public void SetTrigger(string name)

@@ -15,7 +15,6 @@ public class GeneralManager : MonoBehaviour
     public bool _allPilotsGone;
 
     [SerializeField] private GameObject _saveGameSignal;
-    [SerializeField] private float _saveGameSignalTime = 2;
 
     // Menus that subscribe in their Awake/Start: they begin shown and are hidden once those have run
     [SerializeField] private List<GameObject> _menusToHide;
@@ -88,7 +87,7 @@ public class GeneralManager : MonoBehaviour
     private IEnumerator ShowSaveGameSignal()
     {
         _saveGameSignal.SetActive(true);
-        yield return new WaitForSeconds(_saveGameSignalTime);
+        yield return new WaitForSeconds(2);
         _saveGameSignal.SetActive(false);
     }
 }
