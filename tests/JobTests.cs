@@ -238,6 +238,8 @@ namespace Spaceport.Tests
             Assert.True(shown.Single(o => o.name == "Dead").activeSelf);
             Assert.Equal((0, 1), (MissionsManager.Instance._currentWins, MissionsManager.Instance._currentLosses));
             Assert.Equal(credits + 5, ResourcesManager.Instance.credits);
+            // Four ships took one scrap of each kind; the last ship's parts gave theirs back; the dead bring none
+            Assert.Equal(new[] { "9", "9", "9", "9" }, new[] { "metal beam", "metal plate", "nano ship", "power capacitor" }.Select(Text));
 
             game.Wait(0.5f);
             Assert.True(File.Exists(Path.Combine(game.saves, "Data0.text")));
