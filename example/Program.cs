@@ -21,7 +21,7 @@ namespace Spaceport.Example
             Scenes.Register();
             SceneManager.LoadScene(0);
             Engine.Frame();
-            Dictionary<object, string> before = Screen();
+            Dictionary<object, string> before = OnScreen();
             Print(new Dictionary<object, string>(), before);
 
             string line;
@@ -42,7 +42,7 @@ namespace Spaceport.Example
                     Console.WriteLine("? " + line + " (a key such as W, Return, Escape, LeftArrow; or wait SECONDS)");
                     continue;
                 }
-                Dictionary<object, string> after = Screen();
+                Dictionary<object, string> after = OnScreen();
                 Print(before, after);
                 before = after;
             }
@@ -63,7 +63,7 @@ namespace Spaceport.Example
         }
 
         // What is on screen: each object's shown state, the visible texts and sprites, and the sounds played.
-        private static Dictionary<object, string> Screen()
+        private static Dictionary<object, string> OnScreen()
         {
             Dictionary<object, string> state = new Dictionary<object, string>();
             foreach (GameObject obj in UnityEngine.Object.FindObjectsOfType<GameObject>(true))
