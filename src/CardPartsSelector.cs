@@ -326,15 +326,17 @@ public class CardPartsSelector : MonoBehaviour
         _availablePartsToShow.Remove(itemPurchased);
     }
 
-    public void LoadPreviousItem(GameObject objectToLoad)
+    public void LoadPreviousItem(string nameToLoad)
     {
+        InventoryItem _itemToLoad = _dummyItem;
         for(int i = 0; i < _availablePartsToShow.Count; i++)
         {
-            if(objectToLoad == _availablePartsToShow[i]._objectToSpawn)
+            if(nameToLoad == _availablePartsToShow[i]._objectToSpawn.name)
             {
-                _selectedPartsToShow.Add(_availablePartsToShow[i]);
+                _itemToLoad = _availablePartsToShow[i];
             }
         }
+        _selectedPartsToShow.Add(_itemToLoad);
     }
     
 }

@@ -341,7 +341,7 @@ namespace Spaceport.Tests
             game.WalkTo(Scenes.ScrapShopX);
             game.Press(KeyCode.E, KeyCode.Return, KeyCode.Q);
             game.WalkTo(Scenes.PartsVendorX);
-            game.Press(KeyCode.E, KeyCode.Return, KeyCode.Q);
+            game.Press(KeyCode.E, KeyCode.Return, KeyCode.Return, KeyCode.Q);
             game.PlayDay(20);
             game.EndDay();
             MissionsManager.Instance._currentMissionIndex = 1;
@@ -349,6 +349,7 @@ namespace Spaceport.Tests
             EnemyManager.Instance._difficulty = -2;
             EnemyManager.Instance.RandomizeEnemyTraits();
             string saved = Snapshot();
+            Assert.Contains("\"Sold Out\"", saved);
             game.Press(KeyCode.Escape, KeyCode.S, KeyCode.Return, KeyCode.Escape, KeyCode.S, KeyCode.S, KeyCode.Return);
             game.Wait(0.1f);
 
@@ -360,11 +361,11 @@ namespace Spaceport.Tests
             Assert.Equal("LAST STAND", Text("Mission Name"));
         }
 
-        // Everything a save holds, read back from the game's objects; the cards and each pilot's traits as sets.
+        // Everything a save holds, read back from the game's objects; the craft table's parts and each pilot's traits as sets.
         private static string Snapshot()
         {
             Save save = (Save)Call(SaverLoader.Instance, "CreateSaveGameObject");
-            save.selectedCardItems.Sort();
+            foreach (List<string> parts in new[] { save.availableInventoryItemsBody, save.availableInventoryItemsTurbos, save.availableInventoryItemsGuns }) parts.Sort();
             save.pilots.ForEach(p => p._pilotTraitsNames.Sort());
             return JsonSerializer.Serialize(save, new JsonSerializerOptions { IncludeFields = true });
         }

@@ -307,15 +307,9 @@ public class SaverLoader : MonoBehaviour
             }
 
             // LOADING PARTS ON CARD
-            for (int i = 0; i < CardPartsSelector.Instance._availablePartsToShow.Count; i++)
+            for (int j = 0; j < save.selectedCardItems.Count; j++)
             {
-                for (int j = 0; j < save.selectedCardItems.Count; j++)
-                {
-                    if (CardPartsSelector.Instance._availablePartsToShow[i]._objectToSpawn.name == save.selectedCardItems[j])
-                    {
-                        CardPartsSelector.Instance.LoadPreviousItem(CardPartsSelector.Instance._availablePartsToShow[i]._objectToSpawn);
-                    }
-                }
+                CardPartsSelector.Instance.LoadPreviousItem(save.selectedCardItems[j]);
             }
 
             // LOADING RESOURCES FOR SCRAP AND CREDITS
