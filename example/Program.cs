@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using TMPro;
@@ -62,7 +63,8 @@ namespace Spaceport.Example
             return path;
         }
 
-        // What is on screen: each object's shown state, the visible texts and sprites, and the sounds played.
+        // What is on screen: each object's shown state, the visible texts and sprites, the sounds played, and where the
+        // player, the camera and the pilots stand (printed when they move).
         private static Dictionary<object, string> OnScreen()
         {
             Dictionary<object, string> state = new Dictionary<object, string>();
@@ -76,6 +78,8 @@ namespace Spaceport.Example
                 if (sprite != null && sprite.sprite != null) state[sprite] = "sprite " + PathOf(sprite) + ": " + sprite.sprite.name;
                 AudioSource audio = obj.GetComponent<AudioSource>();
                 if (audio != null) state[audio] = audio.played.Count.ToString();
+                if (obj.GetComponent<PlayerActions>() != null || obj.GetComponent<FollowerScript>() != null || obj.GetComponent<PilotMovement>() != null)
+                    state[obj.transform] = "moved " + obj.name + ": x " + obj.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture);
             }
             return state;
         }
@@ -94,7 +98,7 @@ namespace Spaceport.Example
                 {
                     foreach (AudioClip clip in audio.played.Skip(old == null ? 0 : int.Parse(old))) Console.WriteLine("sound " + clip.name);
                 }
-                else if (old != entry.Value) Console.WriteLine(entry.Value);
+                else if (old != entry.Value && (old != null || entry.Key is not Transform)) Console.WriteLine(entry.Value);
             }
         }
     }

@@ -360,8 +360,10 @@ namespace Spaceport.Example
                 status._scrapsAdded = Many(4, j => Text(scrapNames[j] + " Added", a));
                 foreach (string part in new[] { "_flag", "_gender", "_face", "_eyes", "_eyebrows", "_mouth", "_hair", "_beard", "_clothes" })
                     status.With(part, Sprite(part.TrimStart('_'), a));
-                status._deadIndicator = Obj("Dead", parent: a);
-                status._levelUpIndicator = Obj("Level Up", parent: a);
+                status._deadIndicator = Sprite("Dead", a, Art("dead")).gameObject;
+                status._levelUpIndicator = Sprite("Level Up", a, Art("level up")).gameObject;
+                status._deadIndicator.SetActive(false);
+                status._levelUpIndicator.SetActive(false);
                 return status.With("_maleGender", Art("male")).With("_femaleGender", Art("female"));
             }));
 
