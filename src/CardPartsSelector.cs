@@ -39,6 +39,7 @@ public class CardPartsSelector : MonoBehaviour
         if (_instance != null && _instance != this)
         {
             Destroy(this.gameObject);
+            return;
         }
         else
         {

@@ -150,8 +150,11 @@ namespace Spaceport.Tests
             using Game game = new Game();
             game.StartInSpacePort();
             CardPartsSelector vendor = CardPartsSelector.Instance;
+            Object.Instantiate(vendor.gameObject).SetActive(true);   // a second vendor goes at once
+            int sounds = Sounds("Menu SFX").Count;
             game.WalkTo(Scenes.PartsVendorX);
             game.Press(KeyCode.E);
+            Assert.Single(Sounds("Menu SFX").Skip(sounds), c => c.name == "menuSelectorSelect");
             InventoryItem bought = vendor._selectedPartsToShow[0];
             game.Press(KeyCode.Return);
 
@@ -170,7 +173,10 @@ namespace Spaceport.Tests
         {
             using Game game = new Game();
             game.StartInSpacePort();
+            Object.Instantiate(InventorySelector.Instance.gameObject).SetActive(true);   // a second craft table goes at once
+            int sounds = Sounds("Menu SFX").Count;
             game.Craft(0);
+            Assert.Single(Sounds("Menu SFX").Skip(sounds), c => c.name == "menuSelectorSelect");
             ShipPartsScript part = One<ShipPartsScript>();
             Assert.Equal("Light Hull", part.GetPartName());
             Assert.Equal(One<PlayerActions>().transform, part.transform.parent);

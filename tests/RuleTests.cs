@@ -60,10 +60,12 @@ namespace Spaceport.Tests
         }
 
         [Fact]
-        public void WithoutTraitsEachAttributeAboveSixAddsTwo()
+        public void WithoutTraitsEachAttributeAboveSixAddsTwoAndTheEnemysTraitsStillCount()
         {
             using Game game = WithPilot();
             Assert.Equal(4, Odds(7, 7, 1)._pilotOdds);
+            EnemyManager.Instance._currentTraits = new List<Trait> { Trait(Attribute.Speed, -2, true) };
+            Assert.Equal(2, Odds(7, 7, 1)._pilotOdds);
         }
 
         [Fact]
@@ -87,9 +89,10 @@ namespace Spaceport.Tests
         }
 
         [Theory]
-        [InlineData(2, 1, 0, 6)]         // half of them back: a win
-        [InlineData(3, 0, 1, 5)]         // most of them lost: a loss
-        public void TheDaysResultComesFromHowManyPilotsCameBack(int deaths, int wins, int losses, int credits)
+        [InlineData(4, 2, 1, 0, 6)]      // half of them back: a win
+        [InlineData(4, 3, 0, 1, 5)]      // most of them lost: a loss
+        [InlineData(3, 2, 0, 1, 5)]      // one of three back: a loss
+        public void TheDaysResultComesFromHowManyPilotsCameBack(int sent, int deaths, int wins, int losses, int credits)
         {
             using Game game = new Game();
             game.StartInSpacePort();
@@ -98,12 +101,12 @@ namespace Spaceport.Tests
             for (int i = 0; i < deaths; i++) pilots[i]._died = true;
             int before = ResourcesManager.Instance.credits;
 
-            Call(MissionsManager.Instance, "CheckDailyResults", PilotStats.Instance.GetPilots());
+            Call(MissionsManager.Instance, "CheckDailyResults", PilotStats.Instance.GetPilots().Take(sent).ToList());
             Assert.Equal((wins, losses), (MissionsManager.Instance._currentWins, MissionsManager.Instance._currentLosses));
             Assert.Equal(before + credits, ResourcesManager.Instance.credits);
             Assert.False(pilots[0]._died);
             Assert.NotEqual(firstName, pilots[0]._pilotName);
-            Assert.Equal(1, pilots[3]._successfulMissions);
+            Assert.Equal(1, pilots[sent - 1]._successfulMissions);
         }
 
         [Fact]

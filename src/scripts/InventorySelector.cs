@@ -52,6 +52,7 @@ public class InventorySelector : MonoBehaviour
         if (_instance != null && _instance != this)
         {
             Destroy(gameObject);
+            return;
         }
         else
         {

@@ -136,7 +136,7 @@ public class MissionsManager : MonoBehaviour
             }
         }
 
-        if (survived >= (_pilots.Count / 2))
+        if (survived * 2 >= _pilots.Count)
         {
             AddWin();
 

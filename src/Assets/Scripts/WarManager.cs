@@ -106,36 +106,6 @@ public class WarManager : MonoBehaviour
                         break;
                 }
             }
-            for (int i = 0; i < EnemyManager.Instance._currentTraits.Count; i++)
-            {
-                AttributesToChange currentTrait = EnemyManager.Instance._currentTraits[i]._attributeToChange;
-
-                switch (currentTrait._attributeToChange)
-                {
-                    case Attribute.Scraps:
-                        break;
-                    case Attribute.Speed:
-                        CalculateWinningChances(currentTrait._higherValue, speed, currentTrait._attributeValue, 6, 7);
-                        break;
-                    case Attribute.Damage:
-                        CalculateWinningChances(currentTrait._higherValue, damage, currentTrait._attributeValue, 6, 7);
-                        break;
-                    case Attribute.Accuracy:
-                        CalculateWinningChances(currentTrait._higherValue, accuracy, currentTrait._attributeValue, 6, 7);
-                        break;
-                    case Attribute.Weight:
-                        CalculateWinningChances(currentTrait._higherValue, weight, currentTrait._attributeValue, 9, 11);
-                        break;
-                    case Attribute.Luck:
-                        luckChange += currentTrait._attributeValue;
-                        if(currentTrait._attributeValue > 0) luckChange += Random.Range(0, currentTrait._attributeValue);
-                        break;
-                    case Attribute.Special:
-                        successfulMissionsChance += currentTrait._attributeValue;
-                        break;
-                }
-            }
-            totalOddsPointsWithTraits = _winningChances - fullShipAttributesPoints;
         }
         else 
         {
@@ -155,6 +125,36 @@ public class WarManager : MonoBehaviour
                 totalOddsPointsWithTraits += 2;
             }
         }
+        for (int i = 0; i < EnemyManager.Instance._currentTraits.Count; i++)
+        {
+            AttributesToChange currentTrait = EnemyManager.Instance._currentTraits[i]._attributeToChange;
+
+            switch (currentTrait._attributeToChange)
+            {
+                case Attribute.Scraps:
+                    break;
+                case Attribute.Speed:
+                    CalculateWinningChances(currentTrait._higherValue, speed, currentTrait._attributeValue, 6, 7);
+                    break;
+                case Attribute.Damage:
+                    CalculateWinningChances(currentTrait._higherValue, damage, currentTrait._attributeValue, 6, 7);
+                    break;
+                case Attribute.Accuracy:
+                    CalculateWinningChances(currentTrait._higherValue, accuracy, currentTrait._attributeValue, 6, 7);
+                    break;
+                case Attribute.Weight:
+                    CalculateWinningChances(currentTrait._higherValue, weight, currentTrait._attributeValue, 9, 11);
+                    break;
+                case Attribute.Luck:
+                    luckChange += currentTrait._attributeValue;
+                    if(currentTrait._attributeValue > 0) luckChange += Random.Range(0, currentTrait._attributeValue);
+                    break;
+                case Attribute.Special:
+                    successfulMissionsChance += currentTrait._attributeValue;
+                    break;
+            }
+        }
+        totalOddsPointsWithTraits = _winningChances - fullShipAttributesPoints;
 
         _winningChances += luckChange + successfulMissionsChance;
         totalOddsPointsWithTraits += luckChange + successfulMissionsChance;
