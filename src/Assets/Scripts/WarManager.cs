@@ -112,17 +112,14 @@ public class WarManager : MonoBehaviour
             if (damage > 6)
             {
                 _winningChances += 2;
-                totalOddsPointsWithTraits += 2;
             }
             if (accuracy > 6)
             {
                 _winningChances += 2;
-                totalOddsPointsWithTraits += 2;
             }
             if (speed > 6)
             {
                 _winningChances += 2;
-                totalOddsPointsWithTraits += 2;
             }
         }
         for (int i = 0; i < EnemyManager.Instance._currentTraits.Count; i++)
