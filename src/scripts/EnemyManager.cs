@@ -57,17 +57,17 @@ public class EnemyManager : MonoBehaviour
 
     private Trait GetRandomTrait()
     {
-        Trait b = _possibleTraits[Random.Range(0, _possibleTraits.Count)];
+        Trait randomTrait = _possibleTraits[Random.Range(0, _possibleTraits.Count)];
 
         for (int j = 0; j < _currentTraits.Count; j++)
         {
-            if (_currentTraits[j] == b)
+            if (_currentTraits[j] == randomTrait)
             {
-                b = GetRandomTrait();
+                randomTrait = GetRandomTrait();
             }
         }
 
-        return b;
+        return randomTrait;
     }
 
     private void UpdateUI()

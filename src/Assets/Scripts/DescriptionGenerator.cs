@@ -33,11 +33,11 @@ public class DescriptionGenerator : MonoBehaviour
                 break;
 
             case 2:
-                description = "Used to work as " + ReturnJob() + " in " + ReturnIPlace() + " " + ReturnPurpose() + ".";
+                description = "Used to work as " + ReturnJob() + " in " + ReturnWorkplace() + " " + ReturnPurpose() + ".";
                 break;
 
             case 3:
-                description = ReturnSolid() + ".";
+                description = ReturnBackground() + ".";
                 break;
 
             default:
@@ -262,96 +262,96 @@ public class DescriptionGenerator : MonoBehaviour
         return job;
     }
 
-    private string ReturnIPlace()
+    private string ReturnWorkplace()
     {
-        string job;
+        string workplace;
         switch(UnityEngine.Random.Range(0, 6))
         {
             case 0:
-            job = "an international corporation";
+            workplace = "an international corporation";
             break;
 
             case 1:
-            job = "a big company";
+            workplace = "a big company";
             break;
 
             case 2:
-            job = "a mediocre company";
+            workplace = "a mediocre company";
             break;
 
             case 3:
-            job = "a small company";
+            workplace = "a small company";
             break;
 
             case 4:
-            job = "a self-owned company";
+            workplace = "a self-owned company";
             break;
 
             case 5:
-            job = "a small bussiness";
+            workplace = "a small bussiness";
             break;
 
             default:
-            job = "a small bussiness";
+            workplace = "a small bussiness";
             break;
         }
-        return job;
+        return workplace;
     }
 
     private string ReturnPurpose()
     {
-        string job;
+        string purpose;
         switch(UnityEngine.Random.Range(0, 11))
         {
             case 0:
-            job = "to pay the bills";
+            purpose = "to pay the bills";
             break;
 
             case 1:
-            job = "in order to follow the family steps";
+            purpose = "in order to follow the family steps";
             break;
 
             case 2:
-            job = "to keep buying illegal drugs";
+            purpose = "to keep buying illegal drugs";
             break;
 
             case 3:
-            job = "to afford health insurance";
+            purpose = "to afford health insurance";
             break;
 
             case 4:
-            job = "to buy a better car";
+            purpose = "to buy a better car";
             break;
 
             case 5:
-            job = "to buy a better house for the family";
+            purpose = "to buy a better house for the family";
             break;
 
             case 6:
-            job = "with the intent of traveling the world someday";
+            purpose = "with the intent of traveling the world someday";
             break;
 
             case 7:
-            job = "in order to keep a comfortable lifestyle";
+            purpose = "in order to keep a comfortable lifestyle";
             break;
             
             case 8:
-            job = "because there is nothing else this person can do";
+            purpose = "because there is nothing else this person can do";
             break;
             
             case 9:
-            job = "with the intent of founding a big corporation someday";
+            purpose = "with the intent of founding a big corporation someday";
             break;
             
             case 10:
-            job = "with the desire to live peacefully in the Caribbean someday";
+            purpose = "with the desire to live peacefully in the Caribbean someday";
             break;
             
             default:
-            job = "to pay the bills";
+            purpose = "to pay the bills";
             break;
         }
-        return job;
+        return purpose;
     }
 
     private string ReturnCity()
@@ -622,99 +622,99 @@ public class DescriptionGenerator : MonoBehaviour
         return city;
     }
 
-    private string ReturnSolid()
+    private string ReturnBackground()
     {
-        string job;
+        string background;
         switch(UnityEngine.Random.Range(0, 21))
         {
             case 0:
-            job = "Is following a military career already";
+            background = "Is following a military career already";
             break;
 
             case 1:
-            job = "Is a Special Forces veteran";
+            background = "Is a Special Forces veteran";
             break;
 
             case 2:
-            job = "Is an astronaut at NASA";
+            background = "Is an astronaut at NASA";
             break;
 
             case 3:
-            job = "Worked in the police department";
+            background = "Worked in the police department";
             break;
 
             case 4:
-            job = "Was sent to fight as a way to pay for a crime";
+            background = "Was sent to fight as a way to pay for a crime";
             break;
 
             case 5:
-            job = "Is a freshman pilot";
+            background = "Is a freshman pilot";
             break;
 
             case 6:
-            job = "Answered a call from God to fight the aliens";
+            background = "Answered a call from God to fight the aliens";
             break;
 
             case 7:
-            job = "Is serving obligatory Spacial Military Service";
+            background = "Is serving obligatory Spacial Military Service";
             break;
 
             case 8:
-            job = "Is a hobo trying to make some money serving the Spacial Military Forces";
+            background = "Is a hobo trying to make some money serving the Spacial Military Forces";
             break;
 
             case 9:
-            job = "Has extreme suicidal tendencies";
+            background = "Has extreme suicidal tendencies";
             break;
 
             case 10:
-            job = "Knows everything about bugs for some reason";
+            background = "Knows everything about bugs for some reason";
             break;
 
             case 11:
-            job = "Is a hardcore militant atheist";
+            background = "Is a hardcore militant atheist";
             break;
 
             case 12:
-            job = "Was cheated on twice";
+            background = "Was cheated on twice";
             break;
 
             case 13:
-            job = "Is a clinically diagnosed psychopath";
+            background = "Is a clinically diagnosed psychopath";
             break;
 
             case 14:
-            job = "Hates that the government knows everything about everyone";
+            background = "Hates that the government knows everything about everyone";
             break;
 
             case 15:
-            job = "Loves to watch anime movies in the spare time";
+            background = "Loves to watch anime movies in the spare time";
             break;
 
             case 16:
-            job = "Is a fan of superhero movies";
+            background = "Is a fan of superhero movies";
             break;
 
             case 17:
-            job = "Is a fan of Tarantino movies";
+            background = "Is a fan of Tarantino movies";
             break;
 
             case 18:
-            job = "Lived in Florida for a very long time";
+            background = "Lived in Florida for a very long time";
             break;
 
             case 19:
-            job = "Is a commercial pilot";
+            background = "Is a commercial pilot";
             break;
 
             case 20:
-            job = "Is a philosophy teacher";
+            background = "Is a philosophy teacher";
             break;
             
             default:
-            job = "Used to work in the military already";
+            background = "Used to work in the military already";
             break;
         }
-        return job;
+        return background;
     }
 }

@@ -195,7 +195,7 @@ public class MissionsManager : MonoBehaviour
     void UpdateBulbs()
     {
         int _wins = _currentWins;
-        int _looses = _currentLosses;
+        int _losses = _currentLosses;
 
 
         for (int i = 0; i < _resultsCount.Count; i++)
@@ -204,10 +204,10 @@ public class MissionsManager : MonoBehaviour
         }
         for (int i = 0; i < _resultsCount.Count; i++)
         {
-            if (_resultsCount[i].sprite == _neutralBulb && _looses > 0)
+            if (_resultsCount[i].sprite == _neutralBulb && _losses > 0)
             {
                 _resultsCount[i].sprite = _lostBulb;
-                _looses--;
+                _losses--;
             }
             if (_resultsCount[i].sprite == _neutralBulb && i >= _currentLosses && _wins > 0)
             {

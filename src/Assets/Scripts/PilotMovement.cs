@@ -6,14 +6,14 @@ using UnityEngine;
 public class PilotMovement : MonoBehaviour
 {
     #region Delegates and Events
-    public delegate void OnPilotInPositiondHandler();
-    public static event OnPilotInPositiondHandler onPilotInPosition;
+    public delegate void OnPilotInPositionHandler();
+    public static event OnPilotInPositionHandler onPilotInPosition;
 
     public delegate void OnPilotReadyHandler();
     public static event OnPilotReadyHandler onPilotReady;
     #endregion
 
-    #region Sérias
+    #region Variables
     private Vector3 _startingPosition;
 
     [SerializeField]

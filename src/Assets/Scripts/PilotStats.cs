@@ -47,7 +47,7 @@ public class PilotStats : MonoBehaviour
     private void Start()
     {
         PlayerActions.onEnteredSpacePort += CallForCurrentPilotStarting;
-        PilotMovement.onPilotInPosition += DesactivateStopper;
+        PilotMovement.onPilotInPosition += DeactivateStopper;
         ShipScript.onShipReady += CallForCurrentPilot;
         PilotMovement.onPilotReady += CallForNextPilot;
         ShipScript.onShipStatusChanged += ActivateStopper;
@@ -64,7 +64,7 @@ public class PilotStats : MonoBehaviour
         return _currentPilot;
     }
 
-    private void DesactivateStopper()
+    private void DeactivateStopper()
     {
         _pilotStopper.enabled = false;
     }
@@ -72,7 +72,7 @@ public class PilotStats : MonoBehaviour
     private void Deactivate()
     {
         PlayerActions.onEnteredSpacePort -= CallForCurrentPilotStarting;
-        PilotMovement.onPilotInPosition -= DesactivateStopper;
+        PilotMovement.onPilotInPosition -= DeactivateStopper;
         ShipScript.onShipReady -= CallForCurrentPilot;
         PilotMovement.onPilotReady -= CallForNextPilot;
         ShipScript.onShipStatusChanged -= ActivateStopper;
@@ -183,14 +183,14 @@ public class PilotStats : MonoBehaviour
             _pilots[i].GetComponent<PilotCharacter>()._pilotDescription = pilotCharacters[i]._pilotDescription;
             _pilots[i].GetComponent<PilotCharacter>()._successfulMissions = pilotCharacters[i]._successfulMissions;
 
-            Sprite _hrSprite = null, _faceSprite = null, _eyesSprite = null, _mouthSprite = null, _eyebrowsSprite = null;
+            Sprite _smallHeadSprite = null, _faceSprite = null, _eyesSprite = null, _mouthSprite = null, _eyebrowsSprite = null;
 
             //Conversões a partir do nome
             for (int j = 0; j < PilotGenerator.Instance._allAppearances.Count; j++)
             {
                 if (PilotGenerator.Instance._allAppearances[j].name == pilotCharacters[i]._headRenderer)
                 {
-                    _hrSprite = PilotGenerator.Instance._allAppearances[j];
+                    _smallHeadSprite = PilotGenerator.Instance._allAppearances[j];
                 }
                 if (PilotGenerator.Instance._allAppearances[j].name == pilotCharacters[i]._face)
                 {
@@ -211,7 +211,7 @@ public class PilotStats : MonoBehaviour
             }
 
             //Sprites de aparência
-            _pilots[i].GetComponent<PilotCharacter>()._headRenderer.sprite = _hrSprite;
+            _pilots[i].GetComponent<PilotCharacter>()._headRenderer.sprite = _smallHeadSprite;
             _pilots[i].GetComponent<PilotCharacter>().SetAppearanceSprites(_faceSprite, _eyesSprite, _mouthSprite, _eyebrowsSprite);
 
             //Cores customizáveis
