@@ -114,22 +114,22 @@ public class PauseMenu : MonoBehaviour
                     switch (_currentIndex)
                     {
 
-                        case 0:
+                        case ((int)OptionsIndex.Music):
                             ChangeMusic();
                             SoundManager.Instance.PlaySoundInSource(SoundManager.Instance._menuSelectorSelect, 1);
 
                             break;
-                        case 1:
+                        case ((int)OptionsIndex.Sound):
                             ChangeSound();
                             SoundManager.Instance.PlaySoundInSource(SoundManager.Instance._menuSelectorSelect, 1);
 
                             break;
-                        case 2:
+                        case ((int)OptionsIndex.Screen):
                             ChangeScreen();
                             SoundManager.Instance.PlaySoundInSource(SoundManager.Instance._menuSelectorSelect, 1);
 
                             break;
-                        case 3:
+                        case ((int)OptionsIndex.GoBack):
                             ChangeToMenu(MenuStep.MainMenu);
                             SoundManager.Instance.PlaySoundInSource(SoundManager.Instance._menuSelectorSelect, 1);
 
@@ -270,7 +270,7 @@ public class PauseMenu : MonoBehaviour
     }
     IEnumerator LoadAsync(int SceneIndex)
     {
-        UnityEngine.AsyncOperation operation = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(SceneIndex);
+        AsyncOperation operation = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(SceneIndex);
 
         while (operation.isDone == false)
         {
