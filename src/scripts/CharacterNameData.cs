@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class CharacterNameData : MonoBehaviour
 {
-    #pragma warning disable 0618, 0067
-    
     private static CharacterNameData _instance;
     public static CharacterNameData Instance { get { return _instance; } }
 
