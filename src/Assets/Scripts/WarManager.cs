@@ -53,8 +53,7 @@ public class WarManager : MonoBehaviour
         }
         else if (fullShipCalc == 15)
         {
-            _winningChances = _winningChances;
-            fullShipAttributesPoints = fullShipAttributesPoints;
+            // 15 leaves the odds as they are
         }
         else if (fullShipCalc == 16)
         {
