@@ -42,14 +42,13 @@ public class AftermathMenu : MonoBehaviour
     {
         Debug.Log("RECEBI NO AFTER");
         this.gameObject.SetActive(true);
-        List<GameObject> _pilotsPassed = pilots;
         PilotCharacter _pilotChar = null;
         onAftermathMenuOpened?.Invoke();
        
-        Debug.Log("RECEBI " + _pilotsPassed.Count + " PILOTOS") ;
-        for (int i = 0; i < _pilotsPassed.Count; i++)
+        Debug.Log("RECEBI " + pilots.Count + " PILOTOS") ;
+        for (int i = 0; i < pilots.Count; i++)
         {
-            _pilotChar = _pilotsPassed[i].GetComponent<PilotCharacter>();
+            _pilotChar = pilots[i].GetComponent<PilotCharacter>();
             Debug.Log("PILOTO" + _pilotChar);
             _pilotStatus[i]._pilotName.text = _pilotChar._pilotName;
             _pilotStatus[i].AddPilotAppearance(_pilotChar._nationality._countryFlag,

@@ -198,12 +198,10 @@ public class CardPartsSelector : MonoBehaviour
             if (_selectedPartsToShow[i]._spriteToShow != _dummyItem._spriteToShow) 
             {
                 ShipPartsScript _shipPartsScriptToCheck = _selectedPartsToShow[i]._objectToSpawn.GetComponent<ShipPartsScript>();
-                List<Sprite> _countriesPassed = new List<Sprite>();
-                List<Scraps> _scrapsPassed = new List<Scraps>();
                 _cards[i]._spriteToShow.sprite = _selectedPartsToShow[i]._spriteToShow;
 
-                _countriesPassed = _shipPartsScriptToCheck.GetCountriesMade();
-                _scrapsPassed = _shipPartsScriptToCheck.GetScraps();
+                List<Sprite> _countriesPassed = _shipPartsScriptToCheck.GetCountriesMade();
+                List<Scraps> _scrapsPassed = _shipPartsScriptToCheck.GetScraps();
 
                 for (int j = 0; j < _cards[i]._flagsToShow.Count; j++)
                 {
@@ -259,8 +257,7 @@ public class CardPartsSelector : MonoBehaviour
 
                 _cards[i]._partWeightTxt.text = _shipPartsScriptToCheck.GetPartWeight().ToString();
 
-               List<int> _tempAttributes = new List<int>();
-                _tempAttributes = _shipPartsScriptToCheck.GetAttributes();
+                List<int> _tempAttributes = _shipPartsScriptToCheck.GetAttributes();
 
                 for (int j =0; j < 4; j++)
                 {
@@ -288,7 +285,7 @@ public class CardPartsSelector : MonoBehaviour
     {
         if (_availablePartsToShow.Count > 3)
         {
-            int _rng = UnityEngine.Random.Range(0, _availablePartsToShow.Count);
+            int _rng = Random.Range(0, _availablePartsToShow.Count);
 
             for (int i = 0; i < _selectedPartsToShow.Count; i++)
             {

@@ -53,11 +53,9 @@ public class FinalSceneScript : MonoBehaviour
         }
     }
 
-    public void AssignAllPilots(List<PilotCharacter> newPilots)
+    public void AssignAllPilots(List<PilotCharacter> pilots)
     {
         int numberOfDeaths = 0;
-        List<PilotCharacter> pilots = new List<PilotCharacter>();
-        pilots = newPilots;
         //assign pilots
         for (int i = 0; i < pilots.Count; i++)
         {

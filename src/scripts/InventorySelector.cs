@@ -344,9 +344,9 @@ public class InventorySelector : MonoBehaviour
     }
     void UpdatePartsInfo() {
         ShipPartsScript _part;
-        List<int> _attributes = new List<int>();
-        List<Sprite> _flags = new List<Sprite>();
-        List<Scraps> _scraps = new List<Scraps>();
+        List<int> _attributes;
+        List<Sprite> _flags;
+        List<Scraps> _scraps;
 
         if (_menuIndex == 0)
         {
@@ -444,8 +444,7 @@ public class InventorySelector : MonoBehaviour
         if (part.GetScraps() == null)
             return true;
 
-        List<Scraps> _scrapsNeeded = new List<Scraps>();
-        _scrapsNeeded = part.GetScraps();
+        List<Scraps> _scrapsNeeded = part.GetScraps();
 
         int _beams = 0;
         int _plates = 0;

@@ -111,7 +111,7 @@ public class MissionsManager : MonoBehaviour
     {
         int survived = 0;
         int died = 0;
-        List<GameObject> _pilots = new List<GameObject>();
+        List<GameObject> _pilots;
         if (pilots == null || pilots.Count <= 0)
         {
             _pilots = PilotStats.Instance.GetPilots();

@@ -85,9 +85,7 @@ public class PilotsOdds : MonoBehaviour
     {
         if(_canClick == false) { return; }
 
-        KeyCode toPressEnter = KeyCode.Return;
-
-        if (Input.GetKeyDown(toPressEnter) == true)
+        if (Input.GetKeyDown(KeyCode.Return) == true)
         {
             if(_menuIndex < 3)
             {

@@ -192,8 +192,7 @@ public class SaverLoader : MonoBehaviour
         save.priceMultiplier = CardPartsSelector.Instance._priceMultiplier;
         
         // ENEMIES TO FIGHT TRAITS DATA
-        List<Trait> currentTraits = new List<Trait>();
-        currentTraits = EnemyManager.Instance._currentTraits;
+        List<Trait> currentTraits = EnemyManager.Instance._currentTraits;
         save.currentEnemyTraits = new List<string>();
 
         for (int i = 0; i < currentTraits.Count; i++)
