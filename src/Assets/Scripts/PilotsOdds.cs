@@ -16,7 +16,7 @@ public class PilotsOdds : MonoBehaviour
 
     public TextMeshPro _name, _countryName;
     // 0 -> pilot odds
-    // 1 -> ship enemy score
+    // 1 -> ship score
     // 2 -> enemy score
     // 3 -> dice1
     // 4 -> dice2
@@ -178,7 +178,7 @@ public class PilotsOdds : MonoBehaviour
     public void AssignRightScore(ScoreResult scoreToAssign)
     {
         // 0 -> pilot odds
-        // 1 -> ship enemy score
+        // 1 -> ship score
         // 2 -> enemy score
         // 3 -> dice1
         // 4 -> dice2
