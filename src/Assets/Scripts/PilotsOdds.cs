@@ -162,7 +162,7 @@ public class PilotsOdds : MonoBehaviour
         _beard.color = currentPilot._hairColor;
         _clothes.color = currentPilot._clothesColor;
 
-        // Elaborar stelle
+        // One star for each successful mission
         for(int i = 0; i < _stars.Count; i++)
         {
             if(i < currentPilot._successfulMissions)
