@@ -269,23 +269,23 @@ public class PilotStats : MonoBehaviour
             }
 
             //Conversões de aparecencia
-            Hairstyle _hairSprite = new(), _beardSprite = new();
+            Hairstyle _hairStyle = new(), _beardStyle = new();
             List<Hairstyle> _comparisons = PilotGenerator.Instance._allHairstylesAndBeards;
 
             for (int j = 0; j < PilotGenerator.Instance._allHairstylesAndBeards.Count; j++)
             {
                 if (pilotCharacters[i]._hairStyleName == _comparisons[j].name)
                 {
-                    _hairSprite = _comparisons[j];
+                    _hairStyle = _comparisons[j];
                 }
 
                 if (pilotCharacters[i]._beardStyleName == _comparisons[j].name)
                 {
-                    _beardSprite = _comparisons[j];
+                    _beardStyle = _comparisons[j];
                 }
             }
             _pilots[i].GetComponent<PilotCharacter>().SetAppearanceSprites(_faceSprite, _eyesSprite, _mouthSprite, _eyebrowsSprite);
-            _pilots[i].GetComponent<PilotCharacter>().SetHairSprites(_hairSprite, _beardSprite);
+            _pilots[i].GetComponent<PilotCharacter>().SetHairSprites(_hairStyle, _beardStyle);
 
             //Atributos numéricos
             _pilots[i].GetComponent<PilotCharacter>()._gender = pilotCharacters[i]._gender;
