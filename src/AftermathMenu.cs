@@ -130,22 +130,22 @@ public class AftermathMenu : MonoBehaviour
         if (_selectResourcesOrder < 8)
         {
             ResourcesManager.Instance.AddScraps(_resource3Qty, _resource4Qty, _resource1Qty, _resource2Qty);
-            List<int> _returner = new List<int>();
-            _returner.Add(_resource3Qty);
-            _returner.Add(_resource4Qty);
-            _returner.Add(_resource1Qty);
-            _returner.Add(_resource2Qty);
-            return _returner;
+            List<int> _scrapsToAdd = new List<int>();
+            _scrapsToAdd.Add(_resource3Qty);
+            _scrapsToAdd.Add(_resource4Qty);
+            _scrapsToAdd.Add(_resource1Qty);
+            _scrapsToAdd.Add(_resource2Qty);
+            return _scrapsToAdd;
         }
         else
         {
             ResourcesManager.Instance.AddScraps(_resource1Qty, _resource2Qty, _resource3Qty, _resource4Qty);
-            List<int> _returner = new List<int>();
-            _returner.Add(_resource1Qty);
-            _returner.Add(_resource2Qty);
-            _returner.Add(_resource3Qty);
-            _returner.Add(_resource4Qty);
-            return _returner;
+            List<int> _scrapsToAdd = new List<int>();
+            _scrapsToAdd.Add(_resource1Qty);
+            _scrapsToAdd.Add(_resource2Qty);
+            _scrapsToAdd.Add(_resource3Qty);
+            _scrapsToAdd.Add(_resource4Qty);
+            return _scrapsToAdd;
         }
     }
 }

@@ -285,16 +285,16 @@ public class CardPartsSelector : MonoBehaviour
     {
         if (_availablePartsToShow.Count > 3)
         {
-            int _rng = Random.Range(0, _availablePartsToShow.Count);
+            int _randomIndex = Random.Range(0, _availablePartsToShow.Count);
 
             for (int i = 0; i < _selectedPartsToShow.Count; i++)
             {
-                if (_availablePartsToShow[_rng]._objectToSpawn == _selectedPartsToShow[i]._objectToSpawn)
+                if (_availablePartsToShow[_randomIndex]._objectToSpawn == _selectedPartsToShow[i]._objectToSpawn)
                 {
                     return FeedSelectedParts();
                 }
             }
-            return _availablePartsToShow[_rng];
+            return _availablePartsToShow[_randomIndex];
         }
 
         else 
