@@ -62,9 +62,9 @@ public class PlanetManager : MonoBehaviour
         _planetsSwtich = true;
     }
 
-    private void RefreshSpecificStar(Transform _starToChange)
+    private void RefreshSpecificStar(Transform starToChange)
     {
-        _starToChange.transform.localPosition = new Vector3(8.5f, Random.Range(-1.5f, 3.6f), 0f);
+        starToChange.localPosition = new Vector3(8.5f, Random.Range(-1.5f, 3.6f), 0f);
     }
 
     private void RefreshSpecificPlanet(GameObject planetToChange, int indexToChange)
