@@ -100,7 +100,7 @@ public class PilotStats : MonoBehaviour
         }
     }
 
-    private void IncrementIndex(List<int> n)
+    private void IncrementIndex(List<int> shipAttributes)
     {
         _currentPilotIndex++;
     }
