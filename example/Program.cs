@@ -71,13 +71,13 @@ namespace Spaceport.Example
             foreach (GameObject obj in UnityEngine.Object.FindObjectsOfType<GameObject>(true))
             {
                 state[obj] = obj.activeSelf ? "shown " : "hidden ";
+                AudioSource audio = obj.GetComponent<AudioSource>();
+                if (audio != null) state[audio] = audio.played.Count.ToString();
                 if (!obj.activeInHierarchy) continue;
                 TMP_Text text = obj.GetComponent<TMP_Text>();
                 if (text != null && text.enabled && text.text != "") state[text] = "text " + PathOf(text) + ": " + text.text;
                 SpriteRenderer sprite = obj.GetComponent<SpriteRenderer>();
                 if (sprite != null && sprite.sprite != null) state[sprite] = "sprite " + PathOf(sprite) + ": " + sprite.sprite.name;
-                AudioSource audio = obj.GetComponent<AudioSource>();
-                if (audio != null) state[audio] = audio.played.Count.ToString();
                 if (obj.GetComponent<PlayerActions>() != null || obj.GetComponent<FollowerScript>() != null || obj.GetComponent<PilotMovement>() != null)
                     state[obj.transform] = "moved " + obj.name + ": x " + obj.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture);
             }
