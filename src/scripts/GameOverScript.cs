@@ -30,6 +30,7 @@ public class GameOverScript : MonoBehaviour
         {
             _pauseMenu.SetActive(true);
             _pauseMenu.GetComponent<PauseMenu>().CallForMenu();
+            enabled = false;
         }
     }
 }

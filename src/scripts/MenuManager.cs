@@ -150,6 +150,7 @@ public class MenuManager : MonoBehaviour
                                 FadeManager.Instance.StartFadeInAnimation();
                                 SaverLoader.Instance.firstTime = false;
                                 StartCoroutine(LoadAsync(2));
+                                enabled = false;
                                 break;
                             }
                             else

@@ -103,6 +103,7 @@ public class PauseMenu : MonoBehaviour
                             SoundManager.Instance._otherSFXSource.clip = null;
 
                             StartCoroutine(LoadAsync(0));
+                            enabled = false;
 
                             break;
                     }
@@ -157,6 +158,7 @@ public class PauseMenu : MonoBehaviour
         SoundManager.Instance._otherSFXSource.clip = null;
 
         StartCoroutine(LoadAsync(0));
+        enabled = false;
     }
 
     void UpdateSelectorPosition(int newPosition)
