@@ -30,6 +30,8 @@ public class AftermathMenu : MonoBehaviour
         PilotStats.onDayEnded -= CalculateWithPilots;
         PilotsOdds.onOddsMenuClosed -= ActivateAftermathMenu;
         PilotsOdds.onOddsMenuClosed -= CallToSubstituteDeadPilots;
+        MissionsManager.onEndGameCalled -= Deactivate;
+        PauseMenu.onMainMenuCalled -= Deactivate;
     }
 
     private void ActivateAftermathMenu()
@@ -122,8 +124,8 @@ public class AftermathMenu : MonoBehaviour
     private List<int> CallForResources(int resourcesQuantity, int modifier)
     {
         int _selectResourcesOrder = Random.Range(0, 11);
-        int _resource1Qty = Random.Range(0, resourcesQuantity / 2);
-        int _resource2Qty = Random.Range(0, resourcesQuantity / 2);
+        int _resource1Qty = Random.Range(0, resourcesQuantity / 2 + 1);
+        int _resource2Qty = Random.Range(0, resourcesQuantity / 2 + 1);
         int _resource3Qty = Random.Range(0, resourcesQuantity) + modifier;
         int _resource4Qty = Random.Range(0, resourcesQuantity) + modifier;
 

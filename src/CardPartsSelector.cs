@@ -60,6 +60,8 @@ public class CardPartsSelector : MonoBehaviour
         PlayerActions.onPartsVendorOpened -= Initialize;
         SaverLoader.onFilesLoaded -= UpdateUI;
         FadeManager.onFadeEnded -= TurnClickOn;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     private void OnMainMenuCalled()

@@ -67,6 +67,9 @@ namespace Spaceport.Tests
         public static float PlayerX => One<PlayerActions>().transform.position.x;
         public static List<PilotCharacter> Pilots => PilotStats.Instance.ReturnPilotCharactersScript();
         public static List<AudioClip> Sounds(string source) => Obj(source).GetComponent<AudioSource>().played;
+        // The objects that a static event of the game still calls.
+        public static List<Object> Listeners(Type type, string staticEvent) =>
+            ((Delegate)type.GetField(staticEvent, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))?.GetInvocationList().Select(d => (Object)d.Target).ToList() ?? new List<Object>();
 
         // Main menu: New Game (or Load Game) into a slot, then Accept.
         public void NewGame(int slot = 0, bool load = false)
@@ -118,14 +121,14 @@ namespace Spaceport.Tests
             Wait(6);
         }
 
-        // Enters the spaceport, builds the four ships, and waits for the odds screen.
-        public void PlayDay(int enemyDifficulty)
+        // Enters the spaceport, builds the four ships, and waits for the odds screen (and its fade).
+        public void PlayDay(int enemyDifficulty, float oddsWait = 2)
         {
             WalkTo(Scenes.PlayerX);
             WalkTo(Scenes.SpacePortGateX + 1);
             EnemyManager.Instance._difficulty = enemyDifficulty;
             for (int i = 0; i < 4; i++) BuildShip();
-            Wait(2);
+            Wait(oddsWait);
         }
 
         // Odds screen through (Return per pilot), aftermath closed.

@@ -108,6 +108,9 @@ namespace Spaceport.Tests
             Assert.Equal(pilots[0]._pilotName, Text("Pilot Name"));
             Assert.Equal(pilots[0]._pilotDescription, Text("Pilot Description"));
             Assert.Equal(pilots[0]._nationality._countryFlag.name, SpriteName("Pilot Flag"));
+            // Each city as likely as another: New York no more than São Paulo
+            List<string> descriptions = Enumerable.Range(0, 12800).Select(_ => DescriptionGenerator.Instance.ReturnDescription()).ToList();
+            Assert.InRange(descriptions.Count(d => d.Contains(" in New York ")) / (double)descriptions.Count(d => d.Contains(" in São Paulo ")), 0.6, 1.5);
         }
 
         [Fact]
@@ -120,6 +123,8 @@ namespace Spaceport.Tests
             game.Wait(3);
             Assert.Equal(Scenes.PilotBoardX, Pilots[0].transform.position.x, 0);
             Assert.NotEqual("", Obj("Pilot 1").transform.GetComponentInChildren<TMPro.TextMeshPro>().text);
+            // Each of a personality's sixteen phrases as likely as another
+            Assert.All(Enumerable.Range(0, 320).Select(_ => PhrasesGenerator.Instance.ReturnPhraseBasedOnPersonality("happy")).GroupBy(p => p), p => Assert.InRange(p.Count(), 1, 39));
 
             game.WalkTo(Scenes.PlayerX);
             game.WalkTo(Scenes.SpacePortGateX + 1);
@@ -227,7 +232,9 @@ namespace Spaceport.Tests
             game.StartInSpacePort();
             List<string> names = Pilots.Select(p => p._pilotName).ToList();
             int credits = ResourcesManager.Instance.credits;
-            game.PlayDay(-20);
+            game.PlayDay(-20, 0.6f);
+            game.Press(KeyCode.Return);                             // still fading in: not taken
+            game.Wait(1.4f);
 
             Assert.True(Obj("Odds Menu").activeSelf);
             Assert.False(GeneralManager.Instance._canvas.activeSelf);
@@ -256,6 +263,7 @@ namespace Spaceport.Tests
             Assert.False(Obj("Aftermath Menu").activeSelf);
             Assert.False(GeneralManager.Instance._allPilotsGone);
             Assert.Equal("0", Text("Ship Weight"));
+            Assert.All(Listeners(typeof(PauseMenu), "onMainMenuCalled").Concat(Listeners(typeof(MissionsManager), "onEndGameCalled")), l => Assert.True(l != null));
             game.WalkTo(Scenes.PlayerX);
             game.WalkTo(Scenes.SpacePortGateX + 1);
             game.Wait(3);
@@ -270,6 +278,9 @@ namespace Spaceport.Tests
             game.PlayDay(20);
             game.EndDay();
             Assert.Equal(1, MissionsManager.Instance._currentWins);
+            // Survivors bring scraps of the two rarer kinds too, so some bring three kinds or four
+            Assert.Contains(Object.FindObjectsOfType<TMPro.TextMeshPro>(true).Where(t => t.name.EndsWith(" Added")).GroupBy(t => t.transform.parent),
+                status => status.Count(t => t.text != "+0") >= 3);
             Assert.Equal("win bulb", SpriteName("Bulb 1"));
 
             game.PlayDay(20);
@@ -337,6 +348,8 @@ namespace Spaceport.Tests
             game.Press(KeyCode.W, KeyCode.Return, KeyCode.W, KeyCode.Return);
             game.Wait(0.1f);
             Assert.Single(Object.FindObjectsOfType<MenuManager>());
+            Assert.Empty(Listeners(typeof(PauseMenu), "onMainMenuCalled"));
+            Assert.Empty(Listeners(typeof(MissionsManager), "onEndGameCalled"));
         }
 
         [Fact]

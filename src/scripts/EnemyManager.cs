@@ -38,6 +38,8 @@ public class EnemyManager : MonoBehaviour
     private void Deactivate()
     {
         SaverLoader.onFilesLoaded -= UpdateUI;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     public void RandomizeEnemyTraits()

@@ -76,6 +76,8 @@ public class InventorySelector : MonoBehaviour
         CardPartsSelector.onPartPurchased -= AddPartToAvailablePool;
         AftermathMenu.onAftermathMenuOpened -= TurnOff;
         FadeManager.onFadeEnded -= TurnClickOn;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     void OnMainMenuCalled() {

@@ -357,7 +357,7 @@ public class DescriptionGenerator : MonoBehaviour
     private string ReturnCity()
     {
         string city;
-        switch(UnityEngine.Random.Range(0, 65))
+        switch(UnityEngine.Random.Range(0, 64))
         {
             case 0:
             city = "São Paulo";
@@ -595,23 +595,23 @@ public class DescriptionGenerator : MonoBehaviour
             city = "Saint Petersburg";
             break;
             
-            case 60:
+            case 59:
             city = "Sidney";
             break;
             
-            case 61:
+            case 60:
             city = "Melbourne";
             break;
             
-            case 62:
+            case 61:
             city = "Christchurch";
             break;
             
-            case 63:
+            case 62:
             city = "Wellington";
             break;
             
-            case 64:
+            case 63:
             city = "Cape Town";
             break;
             

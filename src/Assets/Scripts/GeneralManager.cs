@@ -46,6 +46,8 @@ public class GeneralManager : MonoBehaviour
     {
         PilotStats.onDayEndedNoArgs -= SetAllPilotsGone;
         AftermathMenu.onAftermathMenuClosed -= CleanSpaceport;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     // Next frame: every Start has run (CardPartsSelector checks the load, PilotGenerator fills its traits)

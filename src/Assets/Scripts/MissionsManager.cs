@@ -66,6 +66,8 @@ public class MissionsManager : MonoBehaviour
         AftermathMenu.onSubstitutePilots -= SubstituteDeadPilots;
         SaverLoader.onFilesLoaded -= UpdateUI;
         SaverLoader.onFilesLoaded -= UpdateBulbs;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        onEndGameCalled -= Deactivate;
     }
     public void UpdateUI()
     {

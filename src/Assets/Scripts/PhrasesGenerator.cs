@@ -50,7 +50,7 @@ public class PhrasesGenerator : MonoBehaviour
 
     private string ReturnPhrase(string personality)
     {
-        int rnd = UnityEngine.Random.Range(0,21);
+        int rnd = UnityEngine.Random.Range(0,16);
         string phrase = "";
         switch(personality)
         {

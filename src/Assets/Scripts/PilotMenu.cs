@@ -36,6 +36,8 @@ public class PilotMenu : MonoBehaviour
     {
         PlayerActions.onPilotMenuOpened -= Activate;
         FadeManager.onFadeEnded -= TurnClickOn;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     private void Activate()

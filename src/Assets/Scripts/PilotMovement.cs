@@ -120,6 +120,8 @@ public class PilotMovement : MonoBehaviour
         PlayerActions.onPauseMenuOpened -= DisablePhrase;
         PauseMenu.onGameUnpaused -= EnablePhrase;
         FadeManager.onFadeEnded -= EnablePhrase;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     private void Update()

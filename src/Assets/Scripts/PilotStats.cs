@@ -78,6 +78,8 @@ public class PilotStats : MonoBehaviour
         ShipScript.onShipStatusChanged -= ActivateStopper;
         ShipScript.onShipCalculationsReady -= IncrementIndex;
         MissionsManager.onResultsChecked -= SubstitutePilots;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     public List<PilotCharacter> ReturnPilotCharactersScript()

@@ -108,6 +108,8 @@ public class PilotsOdds : MonoBehaviour
     {
         ShipScript.onAllShipsReady -= ActivateOddsMenu;
         FadeManager.onFadeEnded -= TurnClickOn;
+        MissionsManager.onEndGameCalled -= Deactivate;
+        PauseMenu.onMainMenuCalled -= Deactivate;
     }
 
     private void ActivateOddsMenu()
@@ -122,6 +124,7 @@ public class PilotsOdds : MonoBehaviour
         FadeManager.Instance.StartFadeOutAnimationNoArgs();
         
         _menuIndex = 0;
+        _canClick = false;
 
         gameObject.SetActive(true);
         SoundManager.Instance.PlaySoundInSource(SoundManager.Instance._diceRoll, 1);

@@ -63,6 +63,8 @@ public class PlayerActions : MonoBehaviour
         PilotsOdds.onOddsMenuOpened -= TakeControlAway;
         PauseMenu.onGameUnpaused -= Unpause;
         GeneralManager.onCleanSpaceport -= ResetSpacePortEntrance;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     private void Update()

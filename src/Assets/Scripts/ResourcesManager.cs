@@ -40,6 +40,8 @@ public class ResourcesManager : MonoBehaviour
     {
         InventorySelector.onPartCrafted -= SpendScraps;
         SaverLoader.onFilesLoaded -= UpdateScrapTexts;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     public void AddCredits(int amount)

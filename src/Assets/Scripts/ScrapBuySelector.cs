@@ -34,6 +34,8 @@ public class ScrapBuySelector : MonoBehaviour
     {
         PlayerActions.onScrapMenuOpened -= Activate;
         FadeManager.onFadeEnded -= TurnClickOn;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     private void Start()

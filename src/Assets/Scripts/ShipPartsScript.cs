@@ -68,6 +68,8 @@ public class ShipPartsScript : MonoBehaviour
     {
         PilotStats.onDayEndedNoArgs -= ScrapItem;
         AftermathMenu.onAftermathMenuClosed -= DestroyItem;
+        MissionsManager.onEndGameCalled -= Deactivate;
+        PauseMenu.onMainMenuCalled -= Deactivate;
     }
 
     private void ScrapItem()
@@ -131,6 +133,8 @@ public class ShipPartsScript : MonoBehaviour
         {
             PilotStats.onDayEndedNoArgs -= ScrapItem;
             AftermathMenu.onAftermathMenuClosed -= DestroyItem;
+            MissionsManager.onEndGameCalled -= Deactivate;
+            PauseMenu.onMainMenuCalled -= Deactivate;
             Destroy(this.gameObject);
         }
     }

@@ -41,6 +41,8 @@ public class ShipScript : MonoBehaviour
         PlayerActions.onPieceGivenToShip -= AddPieceToShip;
         PilotMovement.onPilotReady -= TakeOff;
         GeneralManager.onCleanSpaceport -= ResetShip;
+        MissionsManager.onEndGameCalled -= Deactivate;
+        PauseMenu.onMainMenuCalled -= Deactivate;
     }
 
     public void TakeOff()

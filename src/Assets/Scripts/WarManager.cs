@@ -17,6 +17,8 @@ public class WarManager : MonoBehaviour
     private void Deactivate()
     {
         ShipScript.onShipCalculationsReady -= AddToCalculations;
+        PauseMenu.onMainMenuCalled -= Deactivate;
+        MissionsManager.onEndGameCalled -= Deactivate;
     }
 
     private void AddToCalculations(List<int> shipAttributes)
